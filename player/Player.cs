@@ -19,6 +19,11 @@ public static class Player
         Engine.quit = false;
         Engine.Load("MainMenu");
         Engine.Frame();
+        Read(input);
+    }
+
+    public static void Read(TextReader input)
+    {
         string line;
         while (!Engine.quit && (line = input.ReadLine()) != null && line.Trim() != "quit")
         {

@@ -1,16 +1,20 @@
 // The scenes as the engine would load them: the objects, components and field values each scene
 // holds, and its buttons wired to the scripts' methods.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+    static readonly string[] squares = { "fish", "klouk", "tiger", "shrimp", "kdam", "chicken" };
+    static readonly string[] faces = { "fish", "klouk", "tiger", "shrimp", "crab", "chicken" };
+
     public static void Register()
     {
         Engine.Register("MainMenu", MainMenu);
         Engine.Register("Help", () => Common());
-        Engine.Register("Play", () => Common());
+        Engine.Register("Play", Play);
         Engine.Register("Options", () => Common());
         Engine.Register("Solo", () => Common());
         Engine.Register("NoCredit", () => Common());
@@ -27,6 +31,82 @@ public static class Scenes
         Button("ButtonExit", 0, -2, menu.ExitGame);
     }
 
+    static void Play()
+    {
+        Common();
+        Make<SpriteRenderer>("background").gameObject.AddComponent<Background>();
+        Make<SpriteRenderer>("SheetBackground").gameObject.AddComponent<SheetBackground>();
+        Make<PlayController>("GameController");
+        // Before DiceResults, whose Start reads the crown that DiceFactory's Start sets.
+        Dice();
+        Make<DiceResultFactory>("DiceResults", 5, 3.5f);
+        for (int i = 0; i < 3; i++)
+            Make<SpriteRenderer>("dice-result-" + i, 4 + i, 3.5f);
+        foreach (string name in new[] { "SoundResult", "SoundWin", "SoundSheetWin", "SoundBowlClose", "SoundBowlMove", "SoundDiceShakeUp", "SoundDiceShakeDown" })
+            Make<AudioSource>(name);
+        foreach (string name in new[] { "ParticleResult", "ParticleWin", "ParticleBonus", "ParticleRewardButton" })
+            Make<ParticleSystem>(name, 0, -6);
+        Place("AiDecoy", 0, 4);
+        Place("PlayerDecoy", 0, -4);
+        Place("WinMoneyDecoy", 0, 2);
+        Place("BowlOpenDecoy", 0, 3);
+        Place("BowlRestDecoy", 5, 0);
+        Place("DiceDecoy", 5, -1.5f);
+        Make<Bowl>("bowl-pkab", 5, 0);
+        Place("bowl-pgna", 5, -1.5f);
+        Place("LeftDecoy", -10, 0);
+        Place("RightDecoy", 10, 0);
+        Make<MessageFactory>("MessageBox", -10, 0);
+        Make<Text>("Message", -10, 0);
+        Make<Text>("myMoney", 0, -3.5f);
+
+        float[] values = { 1, 10, 100, 1000 };
+        for (int i = 0; i < 4; i++)
+        {
+            Chip chip = Make<Chip>("chip-" + values[i], 0, -6);
+            chip.value = values[i];
+            chip.gameObject.AddComponent<SpriteRenderer>();
+            chip.gameObject.AddComponent<AudioSource>();
+            ChipButton chipButton = Make<ChipButton>("Chip" + values[i], -5.5f, 2 - 1.5f * i);
+            chipButton.chipValue = values[i];
+            chipButton.gameObject.AddComponent<AudioSource>();
+            chipButton.gameObject.AddComponent<Button>().onClick.AddListener(chipButton.OnClick);
+        }
+        Make<ChipSelector>("ChipSelector", -5.5f, 2);
+
+        for (int i = 0; i < 6; i++)
+        {
+            string square = squares[i];
+            float x = -3 + 3 * (i % 3), y = i < 3 ? 1.5f : -1.5f;
+            Sheet sheet = Make<Sheet>("sheet-" + square, x, y);
+            sheet.sheet = i;
+            sheet.secondSprite = Art("Sprites/crown-sheet-" + square);
+            sheet.gameObject.AddComponent<SpriteRenderer>().sprite = Art("Sprites/sheet-" + square);
+            Make<Text>("tMoney" + i, x, y - 1);
+            Make<ParticleSystem>("particle-sheet-" + square, x, y);
+        }
+        Make<SpriteRenderer>("bonus-money", -7, 6).sprite = Art("Sprites/bonus");
+        Find("bonus-money").AddComponent<bonus>();
+
+        Advert advert = Make<Advert>("btnAdvertising", 5.5f, -3.5f);
+        advert.gameObject.AddComponent<Button>().onClick.AddListener(advert.ShowAd);
+        Make<WinMoney>("SampleWinningMoney", 100, 0).gameObject.AddComponent<Text>();
+        Make<ReadyButton>("ReadyButton", 5, -3);
+    }
+
+    /// <summary>
+    /// DiceFactory with six dice sprites a dice type, in square order, and the three dice.
+    /// </summary>
+    static void Dice()
+    {
+        Make<DiceFactory>("DiceFactory").diceSprites = Array.ConvertAll(new[] { "dice-", "crown-dice-" },
+            set => Array.ConvertAll(faces, face => Art("Sprites/" + set + face))).SelectMany(sprites => sprites).ToArray();
+        Place("Dices", 0, 0);
+        Make<SpriteRenderer>("DiceOne", -0.5f, 0.3f);
+        Make<SpriteRenderer>("DiceTwo", 0.5f, 0.3f);
+        Make<SpriteRenderer>("DiceThree", 0, -0.4f);
+    }
+
     /// <summary>
     /// Every scene but MainMenu has Settings and a Home button.
     /// </summary>
@@ -39,11 +119,26 @@ public static class Scenes
         return settings;
     }
 
+    static GameObject Place(string name, float x = 0, float y = 0)
+    {
+        GameObject placed = new GameObject(name);
+        placed.transform.position = new Vector3(x, y);
+        return placed;
+    }
+
     static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
     {
-        GameObject made = new GameObject(name);
-        made.transform.position = new Vector3(x, y);
-        return made.AddComponent<T>();
+        return Place(name, x, y).AddComponent<T>();
+    }
+
+    static GameObject Find(string name)
+    {
+        return GameObject.Find(name);
+    }
+
+    static Sprite Art(string path)
+    {
+        return Resources.Load<Sprite>(path);
     }
 
     static Button Button(string name, float x, float y, Action onClick)

@@ -6,7 +6,7 @@ public class bonus : MonoBehaviour
 
     protected bool reward { get; set; }
 
-    public int bonusSheet { get; set; }
+    public int bonusSheet { get; set; } = 100;
 
     SpriteRenderer renderer;
     float alphaindex = 0.01f;
