@@ -28,9 +28,12 @@ public static class Player
         while (!Engine.quit && (line = input.ReadLine()) != null && line.Trim() != "quit")
         {
             string[] words = line.Trim().Split(' ', 3);
-            if (words[0] == "" || Do(words))
-                continue;
-            Console.WriteLine("Unknown command or object: " + line.Trim());
+            string scene = Engine.scene;
+            if (words[0] != "" && !Do(words))
+                Console.WriteLine("Unknown command or object: " + line.Trim());
+            // A scene that has just opened starts before the next command, as a shown scene has.
+            if (Engine.scene != scene && !Engine.quit)
+                Engine.Frame();
         }
     }
 

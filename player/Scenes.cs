@@ -15,7 +15,7 @@ public static class Scenes
         Engine.Register("MainMenu", MainMenu);
         Engine.Register("Help", () => Common());
         Engine.Register("Play", Play);
-        Engine.Register("Options", () => Common());
+        Engine.Register("Options", Options);
         Engine.Register("Solo", () => Common());
         Engine.Register("NoCredit", () => Common());
     }
@@ -70,7 +70,7 @@ public static class Scenes
             ChipButton chipButton = Make<ChipButton>("Chip" + values[i], -5.5f, 2 - 1.5f * i);
             chipButton.chipValue = values[i];
             chipButton.gameObject.AddComponent<AudioSource>();
-            chipButton.gameObject.AddComponent<Button>().onClick.AddListener(chipButton.OnClick);
+            OnClick(chipButton, chipButton.OnClick);
         }
         Make<ChipSelector>("ChipSelector", -5.5f, 2);
 
@@ -89,9 +89,45 @@ public static class Scenes
         Find("bonus-money").AddComponent<bonus>();
 
         Advert advert = Make<Advert>("btnAdvertising", 5.5f, -3.5f);
-        advert.gameObject.AddComponent<Button>().onClick.AddListener(advert.ShowAd);
+        OnClick(advert, advert.ShowAd);
         Make<WinMoney>("SampleWinningMoney", 100, 0).gameObject.AddComponent<Text>();
         Make<ReadyButton>("ReadyButton", 5, -3);
+    }
+
+    static void Options()
+    {
+        Common();
+        InputField currencyField = Make<InputField>("InputFieldCurrency", 0, 3);
+        CurrencySetting currencySetting = currencyField.gameObject.AddComponent<CurrencySetting>();
+        currencyField.onValueChanged.AddListener(text => currencySetting.OnValueChanged());
+        // CurrencyButton wires its own Button; "us" is any code it doesn't know, so "$".
+        string[] currencies = { "kh", "vn", "id", "th", "my", "us" };
+        for (int i = 0; i < currencies.Length; i++)
+        {
+            Make<Button>(currencies[i], -5 + 2 * i, 2);
+            Find(currencies[i]).AddComponent<CurrencyButton>().currency = currencies[i];
+        }
+
+        Make<SpriteRenderer>("background").gameObject.AddComponent<Background>();
+        Place("bgn-selector");
+        Place("chip-selector");
+        Place("sheet-selector");
+        string[] chipTypes = { "money", "coin" };
+        for (int i = 0; i < 2; i++)
+        {
+            BackgroundSetting backgroundSetting = Make<BackgroundSetting>("bgn-" + (i + 1), -2 + 4 * i, 1);
+            backgroundSetting.background = (i + 1).ToString();
+            OnClick(backgroundSetting, backgroundSetting.OnClick);
+            ChipSetting chipSetting = Make<ChipSetting>("chip-" + chipTypes[i], -2 + 4 * i, 0);
+            chipSetting.chipType = chipTypes[i];
+            OnClick(chipSetting, chipSetting.OnClick);
+            SheetSetting sheetSetting = Make<SheetSetting>("bet-sheet-" + (i + 1), -2 + 4 * i, -1);
+            OnClick(sheetSetting, sheetSetting.OnClick);
+        }
+
+        Toggle mute = Make<Toggle>("Mute", 0, -3);
+        VolumeSetting volumeSetting = mute.gameObject.AddComponent<VolumeSetting>();
+        mute.onValueChanged.AddListener(isOn => volumeSetting.OnChange());
     }
 
     /// <summary>
@@ -115,7 +151,7 @@ public static class Scenes
         Settings settings = Make<Settings>("Settings");
         HomeMenu home = Make<HomeMenu>("Home", -6, 3.5f);
         home.gameObject.AddComponent<AudioSource>();
-        home.gameObject.AddComponent<Button>().onClick.AddListener(home.GoHome);
+        OnClick(home, home.GoHome);
         return settings;
     }
 
@@ -141,10 +177,16 @@ public static class Scenes
         return Resources.Load<Sprite>(path);
     }
 
-    static Button Button(string name, float x, float y, Action onClick)
+    static void Button(string name, float x, float y, Action onClick)
     {
-        Button button = Make<Button>(name, x, y);
-        button.onClick.AddListener(onClick);
-        return button;
+        Make<Button>(name, x, y).onClick.AddListener(onClick);
+    }
+
+    /// <summary>
+    /// A Button on the script's object, wired to one of its methods.
+    /// </summary>
+    static void OnClick(Component script, Action onClick)
+    {
+        script.gameObject.AddComponent<Button>().onClick.AddListener(onClick);
     }
 }
