@@ -17,7 +17,7 @@ public static class Scenes
         Engine.Register("Play", Play);
         Engine.Register("Options", Options);
         Engine.Register("Solo", () => Common());
-        Engine.Register("NoCredit", () => Common());
+        Engine.Register("NoCredit", NoCredit);
     }
 
     static void MainMenu()
@@ -128,6 +128,13 @@ public static class Scenes
         Toggle mute = Make<Toggle>("Mute", 0, -3);
         VolumeSetting volumeSetting = mute.gameObject.AddComponent<VolumeSetting>();
         mute.onValueChanged.AddListener(isOn => volumeSetting.OnChange());
+    }
+
+    static void NoCredit()
+    {
+        Common();
+        NoCreditAds noCreditAds = Make<Text>("Timer").gameObject.AddComponent<NoCreditAds>();
+        Button("WatchAds", 0, -2, noCreditAds.WatchAds);
     }
 
     /// <summary>
