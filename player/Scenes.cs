@@ -16,7 +16,7 @@ public static class Scenes
         Engine.Register("Help", () => Common());
         Engine.Register("Play", Play);
         Engine.Register("Options", Options);
-        Engine.Register("Solo", () => Common());
+        Engine.Register("Solo", Solo);
         Engine.Register("NoCredit", NoCredit);
     }
 
@@ -128,6 +128,21 @@ public static class Scenes
         Toggle mute = Make<Toggle>("Mute", 0, -3);
         VolumeSetting volumeSetting = mute.gameObject.AddComponent<VolumeSetting>();
         mute.onValueChanged.AddListener(isOn => volumeSetting.OnChange());
+    }
+
+    static void Solo()
+    {
+        Common();
+        Dice();
+        Make<Swipper>("Swipper");
+        Make<ShakeDetector>("ShakeDetector");
+        Place("BowlUp", 0, 0);
+        Make<BowlDownSoloObject>("BowlDown", 0, 5);
+        foreach (string name in new[] { "sndOpenBowl", "sndRolling", "sndRollingUp" })
+            Make<AudioSource>(name);
+        Make<SoloController>("GameController");
+        Make<ShakeButton>("ShakeButton", 5, -3);
+        Make<Camera>("MainCamera");
     }
 
     static void NoCredit()
