@@ -29,6 +29,25 @@ public static class Scenes
         Button("ButtonHelp", 0, 0, menu.GotoHelp);
         Button("ButtonSolo", 0, -1, menu.GotoSolo);
         Button("ButtonExit", 0, -2, menu.ExitGame);
+
+        // The button's name is the dice type it saves.
+        string[] diceTypes = { "klaklouk", "crown" };
+        for (int i = 0; i < 2; i++)
+        {
+            GameTypeButton gameType = Make<GameTypeButton>(diceTypes[i], -3 + 6 * i, -3);
+            gameType.homeImage = Art("Home/home-" + diceTypes[i]);
+            gameType.logo = Art("Home/logo-" + diceTypes[i]);
+        }
+        Make<SpriteRenderer>("HomeImage", 0, 0).gameObject.AddComponent<HomeImage>();
+        Make<SpriteRenderer>("GameTitle", 0, 3).gameObject.AddComponent<Logo>();
+        Make<SelectedParticle>("SelectedParticle");
+        EventPromotionController banner = Make<EventPromotionController>("Banner", 5, 3);
+        banner.gameObject.AddComponent<SpriteRenderer>();
+        banner.chineseNewYear = Art("Banners/chinese-new-year");
+        banner.valentine = Art("Banners/valentine");
+        banner.none = Art("Banners/banner");
+        YoutubeLink youtubeLink = Make<YoutubeLink>("YoutubeLink", 5, -3);
+        OnClick(youtubeLink, youtubeLink.OnClick);
     }
 
     static void Play()
