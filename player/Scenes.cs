@@ -13,7 +13,7 @@ public static class Scenes
     public static void Register()
     {
         Engine.Register("MainMenu", MainMenu);
-        Engine.Register("Help", () => Common());
+        Engine.Register("Help", Common);
         Engine.Register("Play", Play);
         Engine.Register("Options", Options);
         Engine.Register("Solo", Solo);
@@ -187,13 +187,12 @@ public static class Scenes
     /// <summary>
     /// Every scene but MainMenu has Settings and a Home button.
     /// </summary>
-    static Settings Common()
+    static void Common()
     {
-        Settings settings = Make<Settings>("Settings");
+        Make<Settings>("Settings");
         HomeMenu home = Make<HomeMenu>("Home", -6, 3.5f);
         home.gameObject.AddComponent<AudioSource>();
         OnClick(home, home.GoHome);
-        return settings;
     }
 
     static GameObject Place(string name, float x = 0, float y = 0)
