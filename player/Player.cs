@@ -47,19 +47,18 @@ public static class Player
         bool hasNumber = words.Length > 1 && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         switch (words[0])
         {
-            case "click" when target != null:
-                if (target.GetComponent<Button>() != null)
-                    target.GetComponent<Button>().onClick.Invoke();
-                else if (target.GetComponent<Toggle>() != null)
-                    target.GetComponent<Toggle>().isOn = !target.GetComponent<Toggle>().isOn;
-                else
-                {
-                    target.SendMessage("OnMouseDown");
-                    Engine.Frame();
-                    target.SendMessage("OnMouseUp");
-                    return true;
-                }
+            case "click" when target?.GetComponent<Button>() != null:
+                target.GetComponent<Button>().onClick.Invoke();
                 Engine.Frame();
+                return true;
+            case "click" when target?.GetComponent<Toggle>() != null:
+                target.GetComponent<Toggle>().isOn = !target.GetComponent<Toggle>().isOn;
+                Engine.Frame();
+                return true;
+            case "click" when target != null:
+                target.SendMessage("OnMouseDown");
+                Engine.Frame();
+                target.SendMessage("OnMouseUp");
                 return true;
             case "hold" when target != null && hasNumber && words.Length == 3:
                 target.SendMessage("OnMouseDown");

@@ -104,8 +104,7 @@ public static class Scenes
             Make<Text>("tMoney" + i, x, y - 1);
             Make<ParticleSystem>("particle-sheet-" + square, x, y);
         }
-        Make<SpriteRenderer>("bonus-money", -7, 6).sprite = Art("Sprites/bonus");
-        Find("bonus-money").AddComponent<bonus>();
+        Make<bonus>("bonus-money", -7, 6).gameObject.AddComponent<SpriteRenderer>().sprite = Art("Sprites/bonus");
 
         Advert advert = Make<Advert>("btnAdvertising", 5.5f, -3.5f);
         OnClick(advert, advert.ShowAd);
@@ -123,8 +122,7 @@ public static class Scenes
         string[] currencies = { "kh", "vn", "id", "th", "my", "us" };
         for (int i = 0; i < currencies.Length; i++)
         {
-            Make<Button>(currencies[i], -5 + 2 * i, 2);
-            Find(currencies[i]).AddComponent<CurrencyButton>().currency = currencies[i];
+            Make<Button>(currencies[i], -5 + 2 * i, 2).gameObject.AddComponent<CurrencyButton>().currency = currencies[i];
         }
 
         Make<SpriteRenderer>("background").gameObject.AddComponent<Background>();
@@ -176,8 +174,8 @@ public static class Scenes
     /// </summary>
     static void Dice()
     {
-        Make<DiceFactory>("DiceFactory").diceSprites = Array.ConvertAll(new[] { "dice-", "crown-dice-" },
-            set => Array.ConvertAll(faces, face => Art("Sprites/" + set + face))).SelectMany(sprites => sprites).ToArray();
+        Make<DiceFactory>("DiceFactory").diceSprites = new[] { "dice-", "crown-dice-" }
+            .SelectMany(set => faces.Select(face => Art("Sprites/" + set + face))).ToArray();
         Place("Dices", 0, 0);
         Make<SpriteRenderer>("DiceOne", -0.5f, 0.3f);
         Make<SpriteRenderer>("DiceTwo", 0.5f, 0.3f);
@@ -205,11 +203,6 @@ public static class Scenes
     static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
     {
         return Place(name, x, y).AddComponent<T>();
-    }
-
-    static GameObject Find(string name)
-    {
-        return GameObject.Find(name);
     }
 
     static Sprite Art(string path)

@@ -22,6 +22,17 @@ namespace UnityEngine.Events
         public void AddListener(Action<T0> call) => calls.Add(call);
 
         public void Invoke(T0 arg0) => calls.ForEach(call => call(arg0));
+
+        /// <summary>
+        /// A control's value change: stores it and raises the event, only when it differs.
+        /// </summary>
+        internal void Change(ref T0 current, T0 value)
+        {
+            if (Equals(current, value))
+                return;
+            current = value;
+            Invoke(value);
+        }
     }
 }
 
@@ -49,13 +60,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => current;
-            set
-            {
-                if (current == value)
-                    return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Change(ref current, value);
         }
     }
 
@@ -71,13 +76,7 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => current;
-            set
-            {
-                if (current == value)
-                    return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Change(ref current, value);
         }
     }
 }
