@@ -52,9 +52,6 @@ public class Advert : MonoBehaviour {
       // Skipped and Failed grant nothing.
       var options = new ShowOptions { resultCallback = HandleShowResult };
       Advertisement.Show ("rewardedVideo", options);
-      // This text is queued as soon as the video starts, before the callback reports whether it
-      // was finished.
-      ShowMessage ("You have rewared " + reward + gameController.S_CURRENCY);
     } else {
       ShowMessage ("No reward video available.");
     }
@@ -64,6 +61,7 @@ public class Advert : MonoBehaviour {
     switch (result) {
       case ShowResult.Finished:
       gameController.AddMoney (reward);
+      ShowMessage ("You have rewared " + reward + gameController.S_CURRENCY);
       break;
       case ShowResult.Skipped:
       break;

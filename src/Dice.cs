@@ -24,11 +24,11 @@ public class Dice : MonoBehaviour {
       spriteRender.sprite = Resources.Load<Sprite> ("chip");
     }
 
+    // The random face set below replaces this sprite, so that face is the one shown after Start.
+    gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load ("dice-fish", typeof (Sprite)) as Sprite;
+
     Debug.Log (UnityEngine.Random.Range (0, 6));
     setSprite (UnityEngine.Random.Range (0, 6));
-
-    // This runs last, so this sprite is the one shown after Start.
-    gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load ("dice-fish", typeof (Sprite)) as Sprite;
   }
 
   /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -42,8 +43,9 @@ public class Settings : MonoBehaviour {
   }
 
   public void SetDateTime (DateTime dtime) {
-    // Saved in the current culture's format. GetDateTime parses it back the same way.
-    PlayerPrefs.SetString (KEY_TIME, dtime.ToString ());
+    // Saved in the invariant culture's format, so GetDateTime reads it back the same way after the
+    // device's language or region changes.
+    PlayerPrefs.SetString (KEY_TIME, dtime.ToString (CultureInfo.InvariantCulture));
   }
 
   public DateTime GetDateTime () {
@@ -54,7 +56,7 @@ public class Settings : MonoBehaviour {
       return DateTime.Now;
     }
 
-    return DateTime.Parse (PlayerPrefs.GetString (KEY_TIME));
+    return DateTime.Parse (PlayerPrefs.GetString (KEY_TIME), CultureInfo.InvariantCulture);
   }
 
   public void SetMaxWinAds (int max) {

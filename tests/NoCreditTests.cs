@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -19,7 +20,7 @@ public class NoCreditTests
         Assert.Equal(50, Balance);
 
         PlayerPrefs.SetFloat("money", 0);
-        PlayerPrefs.SetString("time", DateTime.Now.AddMinutes(-61).ToString());
+        PlayerPrefs.SetString("time", DateTime.Now.AddMinutes(-61).ToString(CultureInfo.InvariantCulture));
         Engine.Load("NoCredit");
         Game.Run("wait 0.1");
         Assert.Equal("Play", Engine.scene);
@@ -31,9 +32,28 @@ public class NoCreditTests
     {
         foreach ((string money, double minutesAgo, float balance) in new[] { ("30", 60.5, 100f), ("30", 59.5, 30f), ("150", 120, 150f) })
         {
-            Game.Start("click ButtonPlay; wait 0.1", ("firstload", "1"), ("money", money), ("time", DateTime.Now.AddMinutes(-minutesAgo).ToString()));
+            Game.Start("click ButtonPlay; wait 0.1", ("firstload", "1"), ("money", money), ("time", DateTime.Now.AddMinutes(-minutesAgo).ToString(CultureInfo.InvariantCulture)));
             Assert.Equal(balance, Balance);
             Assert.Equal(balance, PlayerPrefs.GetFloat("money"));
+        }
+    }
+
+    [Fact]
+    public void TimeSavedUnderOneLanguageIsReadUnderAnother()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Game.Start("click ButtonPlay; wait 0.1", ("firstload", "1"), ("money", "30"));
+            Game.Find<Settings>("Settings").SetDateTime(new DateTime(2026, 1, 13));
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            Game.Restart("click ButtonPlay; wait 0.1");
+            Assert.Equal(100, Balance);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
         }
     }
 }
