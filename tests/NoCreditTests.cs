@@ -20,7 +20,7 @@ public class NoCreditTests
         Assert.Equal(50, Balance);
 
         PlayerPrefs.SetFloat("money", 0);
-        PlayerPrefs.SetString("time", DateTime.Now.AddMinutes(-61).ToString(CultureInfo.InvariantCulture));
+        Game.Find<Settings>("Settings").SetDateTime(DateTime.Now.AddMinutes(-61));
         Engine.Load("NoCredit");
         Game.Run("wait 0.1");
         Assert.Equal("Play", Engine.scene);
