@@ -241,7 +241,7 @@ public class PlayController : MonoBehaviour {
     for (int i = 0; i < 6; i++) {
       var localwin = false;
       if (animalBet[i] > 0.0f) {
-        int fright = 0;
+        int matches = 0;
         for (int j = 0; j < 3; j++) {
           // Each die showing this square counts once, so the count is between 1 and 3.
           if (results[j] == i) {
@@ -250,10 +250,10 @@ public class PlayController : MonoBehaviour {
               sheets[i].GetComponent<Sheet> ().Win ();
             }
             localwin = true;
-            fright++;
+            matches++;
           }
         }
-        if (fright > 0) {
+        if (matches > 0) {
 
           float multi = 1.0f;
 
@@ -263,17 +263,17 @@ public class PlayController : MonoBehaviour {
 
           // The payout returns the stake plus stake times matches, doubled on the bonus square.
           // For example, a stake of 10 with two matches on the bonus square pays 10×2×2+10 = 50.
-          float bonus = (fright * animalBet[i]) * multi + (animalBet[i]);
-          totalWin += bonus;
+          float payout = (matches * animalBet[i]) * multi + (animalBet[i]);
+          totalWin += payout;
 
           // instantiate the winning money
           var newWM = Instantiate (GameObject.Find ("SampleWinningMoney"));
           newWM.transform.SetParent (GameObject.Find ("SampleWinningMoney").transform.parent);
 
-          newWM.GetComponent<WinMoney> ().Win ("+" + bonus + S_CURRENCY, sheets[i].transform.position);
+          newWM.GetComponent<WinMoney> ().Win ("+" + payout + S_CURRENCY, sheets[i].transform.position);
           // The stake slot is overwritten with the payout, but the money is not added to the
           // balance in this method.
-          animalBet[i] = bonus;
+          animalBet[i] = payout;
           tMoney[i].text = animalBet[i].ToString () + S_CURRENCY;
         }
 
