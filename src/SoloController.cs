@@ -46,12 +46,12 @@ public class SoloController : MonoBehaviour {
     // frame.
     bowlMoveAnimation ();
 
-    int isSwipeDirection = swipper.SwipeEventHandler ();
+    int swipeDirection = swipper.SwipeEventHandler ();
 
-    if (isSwipeDirection > 0) {
+    if (swipeDirection > 0) {
       // A swipe value of 1 closes the bowl. Any other positive value opens it, and 0 or below
       // means no swipe.
-      if (isSwipeDirection == 1) {
+      if (swipeDirection == 1) {
         isBowlOpen = false;
       } else {
         isBowlOpen = true;

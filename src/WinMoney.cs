@@ -5,12 +5,9 @@ using UnityEngine.UI;
 /// A floating win label: it holds still, then slides off to the right and destroys itself.
 /// </summary>
 public class WinMoney : MonoBehaviour {
-    /// <summary>
-    /// These are movement speeds in units per second, not durations.
-    /// </summary>
-    const float TIME_FADE_IN = 50.0f;
+    const float SPEED_FADE_IN = 50.0f;
     const float TIME_FROZEN = 1.0f;
-    const float TIME_FADE_OUT = 50.0f;
+    const float SPEED_FADE_OUT = 50.0f;
     float nextFire;
     int state;
 
@@ -53,7 +50,7 @@ public class WinMoney : MonoBehaviour {
         Vector2 position = this.transform.position;
         if (position != originPosition)
         {
-            this.transform.position = Vector2.MoveTowards(this.transform.position, this.originPosition, TIME_FADE_IN * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(this.transform.position, this.originPosition, SPEED_FADE_IN * Time.deltaTime);
             return false;
         } else {
             return true;
@@ -65,7 +62,7 @@ public class WinMoney : MonoBehaviour {
         Vector2 position = this.transform.position;
         if (position != leavePosition)
         {
-            this.transform.position = Vector2.MoveTowards(this.transform.position, this.leavePosition, TIME_FADE_OUT * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(this.transform.position, this.leavePosition, SPEED_FADE_OUT * Time.deltaTime);
             return false;
         }
         else
