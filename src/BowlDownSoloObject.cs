@@ -6,10 +6,8 @@ public class BowlDownSoloObject : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Vector2 mousePos2D;
-
             Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            mousePos2D = new Vector2(mousePos.x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
+            Vector2 mousePos2D = new Vector2(mousePos.x, mousePos.y);
 
             // Zero direction and distance test only the point under the cursor.
             RaycastHit2D hit = Physics2D.Raycast(mousePos2D, Vector2.zero, 0.0f);

@@ -15,29 +15,29 @@ public class CurrencyButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Unknown codes fall back to "$". The leading zeros in some symbols are kept as written.
+    /// Unknown codes fall back to "$". The leading zeros in some symbols are kept.
     /// </summary>
     string GetSymbol(string symbol)
     {
         switch (symbol)
         {
             case "kh":
-                return "00៛";
+                return Settings.CURRENCY_KH;
 
             case "vn":
-                return "000₫";
+                return Settings.CURRENCY_VN;
 
             case "id":
-                return "000Rp";
+                return Settings.CURRENCY_ID;
 
             case "th":
-                return "฿";
+                return Settings.CURRENCY_TH;
 
             case "my":
-                return "RM";
+                return Settings.CURRENCY_MY;
 
             default:
-                return "$";
+                return Settings.DFL_CURRENCY;
         }
     }
 }

@@ -20,7 +20,7 @@ public class VolumeSetting : MonoBehaviour
     public void OnChange()
     {
         if (GetComponent<Toggle>().isOn)
-            this.setting.SetVolume(00);
+            this.setting.SetVolume(0);
         else
             this.setting.SetVolume(1);
     }
